@@ -275,6 +275,14 @@ namespace MELDERIA.Garvolor.RoomAdministrator
             return roomsWithName;
         }
 
+        private List<ElementId> GetAllRoomElementIds()
+        {
+            Document doc = this.uiapp.ActiveUIDocument.Document;
+            FilteredElementCollector collector = new FilteredElementCollector(doc);
+
+            return collector.OfCategory(BuiltInCategory.OST_Rooms).ToElementIds().ToList();
+        }
+
         private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
             
