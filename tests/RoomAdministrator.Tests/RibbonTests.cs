@@ -45,7 +45,7 @@ namespace RoomAdministrator.Tests
             comboBox.Current = comboBox.GetItems()[5];
             UIApplication uiapp = Model.Open(Model.Lines, 1, 2, 6);
 
-            Assert.Equal(Result.Succeeded, Model.Press(this.Items().OfType<PushButton>().First(), uiapp));
+            Assert.Equal(Result.Succeeded, Model.Press(this.Items().OfType<PushButton>().Single(button => button.ItemText == "Tillämpa"), uiapp));
 
             Assert.Equal("Förråd;Förråd;FÖ01;Förråd;38.A;Förrådsrum", Model.Values(uiapp, 1));
             Assert.Equal("Förråd;Förråd;FÖ01;Förråd;38.A;Förrådsrum", Model.Values(uiapp, 2));
@@ -59,7 +59,7 @@ namespace RoomAdministrator.Tests
             new Startup().OnStartup(this.application);
             UIApplication uiapp = Model.Open(Model.Lines, 6);
 
-            string shown = Model.Shown(() => Model.Press(this.Items().OfType<PushButton>().First(), uiapp));
+            string shown = Model.Shown(() => Model.Press(this.Items().OfType<PushButton>().Single(button => button.ItemText == "Tillämpa"), uiapp));
 
             Assert.Equal("Error: Inga rum valda", shown.Trim());
             Assert.Equal("Kontor;Enskilt kontor;KO01;Kontor;32.A;Kontorsrum", Model.Values(uiapp, 1));
