@@ -25,7 +25,7 @@ namespace MELDERIA.Garvolor.RoomAdministrator
             {
                 string guid = ((RibbonItem)Startup.cBox.Current).Name;
 
-                Startup.AdminRoomsButton_clicked(commandData.Application, guid);
+                Startup.ApplyButton_clicked(commandData.Application, guid);
                 
                 return Result.Succeeded;
             }

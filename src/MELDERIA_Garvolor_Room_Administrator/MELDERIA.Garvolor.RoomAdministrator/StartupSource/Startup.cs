@@ -14,11 +14,11 @@ namespace MELDERIA.Garvolor.RoomAdministrator
         private UIApplication application;
         List<RoomInfo> roomDefinitions = new List<RoomInfo>();
         public static ComboBox cBox;
-        public static Dictionary<string, RoomInfo> d = new Dictionary<string, RoomInfo>();
+        public static Dictionary<string, RoomInfo> guidToRoomInfo = new Dictionary<string, RoomInfo>();
 
-        public static void AdminRoomsButton_clicked(UIApplication application, string guid)
+        public static void ApplyButton_clicked(UIApplication application, string guid)
         {
-            RoomInfo roomInfo = d[guid];
+            RoomInfo roomInfo = guidToRoomInfo[guid];
 
             UIDocument uidoc = application.ActiveUIDocument;
             Document doc = uidoc.Document;
@@ -86,7 +86,7 @@ namespace MELDERIA.Garvolor.RoomAdministrator
                             item_name = roomInfo.name + " - " + roomInfo.description + " - " + roomInfo.pts;
                         }
                         ComboBoxMemberData item = new ComboBoxMemberData(guid, item_name);
-                        d[guid] = roomInfo;
+                        guidToRoomInfo[guid] = roomInfo;
                         cBox.AddItem(item);
                     }
 
