@@ -12,7 +12,7 @@ namespace MELDERIA.Garvolor.RoomAdministrator
 
     public partial class RoomAdministratorForm : System.Windows.Forms.Form
     {
-        private Dictionary<string, RoomInfo> d = new Dictionary<string, RoomInfo>();
+        private Dictionary<string, RoomInfo> indexToRoomInfo = new Dictionary<string, RoomInfo>();
         public List<RoomInfo> roomDefinitions = new List<RoomInfo>();
 
         private HashSet<string> selectedRoomNames; // unique names
@@ -48,13 +48,13 @@ namespace MELDERIA.Garvolor.RoomAdministrator
             this.dataGridView1.Columns[0].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
 
             // Used in revit by index to change parameters
-            d.Clear();
+            indexToRoomInfo.Clear();
             roomDefinitions = Util.GetRoomDefinitions();
 
             foreach (RoomInfo roomInfo in roomDefinitions)
             {
                 string guid = System.Guid.NewGuid().ToString();
-                d[this.comboBox1.Items.Count.ToString()] = roomInfo;
+                indexToRoomInfo[this.comboBox1.Items.Count.ToString()] = roomInfo;
                 string item_name;
                 if (roomInfo.pts == "")
                 {
@@ -125,7 +125,7 @@ namespace MELDERIA.Garvolor.RoomAdministrator
 
                     string roomNumber = e.LookupParameter("Number").AsString();
                     string roomDescription = e.LookupParameter("Garvolor_Rumsbenamning").AsString();
-                    string rts = e.LookupParameter("Garvolor_Typrum").AsString();
+                    string roomPts = e.LookupParameter("Garvolor_Typrum").AsString();
                     string lokalKategori = e.LookupParameter("Garvolor_Lokalkategori").AsString();
                     string BsabS = e.LookupParameter("Garvolor_BSABs").AsString();
                     string BsabSBenamning = e.LookupParameter("Garvolor_BSABs_Benamning").AsString();
@@ -135,7 +135,7 @@ namespace MELDERIA.Garvolor.RoomAdministrator
                         number = roomNumber,
                         name = roomName,
                         description = roomDescription,
-                        pts = rts,
+                        pts = roomPts,
                         lokalkategori = lokalKategori,
                         bsabs = BsabS,
                         bsabs_benamning = BsabSBenamning,
@@ -341,7 +341,7 @@ namespace MELDERIA.Garvolor.RoomAdministrator
             HashSet<ElementId> ids = new HashSet<ElementId>();
 
             // pair of corrected info for each room, if error detected
-            Dictionary<ElementId, RoomInfo> checkedIds = new Dictionary<ElementId, RoomInfo>();
+            Dictionary<ElementId, RoomInfo> idToCorrectedRoomInfo = new Dictionary<ElementId, RoomInfo>();
             
             // Read row changes made by user
             foreach (DataGridViewRow r in this.dataGridView1.Rows)
@@ -354,8 +354,8 @@ namespace MELDERIA.Garvolor.RoomAdministrator
                 else // unchecked = do not change
                 {
                     string rowIndex = r.Cells[5].Value.ToString();
-                    var correctTypeRoom = this.rowIdToElementId[rowIndex];
-                    if (this.rowIdToCorrectedRoomInfo.ContainsKey(rowIndex)) { checkedIds[correctTypeRoom] = this.rowIdToCorrectedRoomInfo[rowIndex]; }
+                    var elementId = this.rowIdToElementId[rowIndex];
+                    if (this.rowIdToCorrectedRoomInfo.ContainsKey(rowIndex)) { idToCorrectedRoomInfo[elementId] = this.rowIdToCorrectedRoomInfo[rowIndex]; }
                 }
             }
 
@@ -365,11 +365,11 @@ namespace MELDERIA.Garvolor.RoomAdministrator
             using (Transaction trans = new Transaction(doc, "change lookup parameter"))
             {
                 trans.Start();
-                foreach (ElementId id in checkedIds.Keys)
+                foreach (ElementId id in idToCorrectedRoomInfo.Keys)
                 {
                     try
                     {
-                        RoomInfo roomInfo = checkedIds[id];
+                        RoomInfo roomInfo = idToCorrectedRoomInfo[id];
 
                         Element e = doc.GetElement(id);
                         if (e is Autodesk.Revit.DB.Architecture.Room)
@@ -391,7 +391,7 @@ namespace MELDERIA.Garvolor.RoomAdministrator
             // Change selected rows
             using (Transaction trans = new Transaction(doc, "change lookup parameter"))
             {
-                RoomInfo roomInfo = this.d[selectedIndex];
+                RoomInfo roomInfo = this.indexToRoomInfo[selectedIndex];
 
                 trans.Start();
                 foreach (ElementId id in ids)
