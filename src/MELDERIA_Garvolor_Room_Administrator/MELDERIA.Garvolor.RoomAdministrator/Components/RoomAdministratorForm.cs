@@ -53,7 +53,6 @@ namespace MELDERIA.Garvolor.RoomAdministrator
 
             foreach (RoomInfo roomInfo in roomDefinitions)
             {
-                string guid = System.Guid.NewGuid().ToString();
                 indexToRoomInfo[this.comboBox1.Items.Count.ToString()] = roomInfo;
                 string item_name;
                 if (roomInfo.pts == "")
@@ -255,8 +254,7 @@ namespace MELDERIA.Garvolor.RoomAdministrator
 
             foreach (RoomInfo roomInfo in this.roomDefinitions)
             {
-                string name = roomInfo.name;
-                roomNames.Add(name);
+                roomNames.Add(roomInfo.name);
             }
 
             return roomNames;

@@ -23,7 +23,7 @@ namespace MELDERIA.Garvolor.RoomAdministrator
         {
             try
             {
-                string guid = ((RibbonItem)Startup.cBox.Current).Name;
+                string guid = Startup.cBox.Current.Name;
 
                 Startup.ApplyButton_clicked(commandData.Application, guid);
                 

@@ -70,7 +70,6 @@ namespace MELDERIA.Garvolor.RoomAdministrator
                 RibbonPanel ribbonPanel = application.CreateRibbonPanel(tabName, "Garvolor");
                 if (with_combo_box)
                 {
-                    string thisAssemblyPath = Assembly.GetExecutingAssembly().Location;
                     ComboBoxData combo_data = new ComboBoxData("comboBox");
                     cBox = ribbonPanel.AddItem(combo_data) as ComboBox;
                     cBox.ToolTip = "Välj en rumstyp";
